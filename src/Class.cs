@@ -194,6 +194,24 @@ public class Conn
 
 
 
+public class Clean
+{
+    public Clean()
+    {
+
+    }
+    //编码用户输入，可放入SQL单引号中并显示在页面
+    public static string Encode(string str)
+    {
+        return str.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&#39;");
+    }
+    //还原存储的文本
+    public static string Decode(string str)
+    {
+        return str.Replace("&#39;", "'").Replace("&quot;", "\"").Replace("&gt;", ">").Replace("&lt;", "<").Replace("&amp;", "&");
+    }
+}
+
 public class Jscript
 {
     public Jscript()

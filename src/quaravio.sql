@@ -1,0 +1,16 @@
+create table type (type_id int identity(1,1) primary key, type_name nvarchar(50) not null, type_websum int not null default 0, type_infosum int not null default 0);
+create table web (web_id int identity(1,1) primary key, web_user nvarchar(50) not null, web_pass nvarchar(50) not null, web_email nvarchar(100), web_name nvarchar(100), web_url nvarchar(200), web_type int, web_web nvarchar(50), web_dress nvarchar(50), web_info ntext, web_time datetime, web_or int not null default 1);
+create table info (info_id int identity(1,1) primary key, info_title nvarchar(200), info_type int, info_gq nvarchar(10), info_info ntext, info_user nvarchar(50), info_userid int, info_time datetime, info_or int not null default 1);
+create table bbs (bbs_id int identity(1,1) primary key, bbs_user nvarchar(50), bbs_info ntext, bbs_time datetime, bbs_hinfo ntext, bbs_htime datetime);
+create table other (other_id int identity(1,1) primary key, other_title nvarchar(100), other_info ntext);
+create table admin (admin_id int primary key, admin_name nvarchar(50), admin_pass nvarchar(50));
+create table url (url_id int identity(1,1) primary key, url_url nvarchar(200));
+insert into admin (admin_id, admin_name, admin_pass) values (100, 'admin', '');
+insert into type (type_name) values ('服装鞋帽');
+insert into type (type_name) values ('数码家电');
+insert into type (type_name) values ('美容化妆');
+insert into type (type_name) values ('食品保健');
+insert into type (type_name) values ('家居日用');
+insert into other (other_title, other_info) values ('关于我们', '网店联盟信息发布系统：网店登记、供求信息发布与浏览。');
+insert into other (other_title, other_info) values ('联系我们', '请在留言板给我们留言。');
+insert into other (other_title, other_info) values ('使用帮助', '注册网店并登录后，可以修改网店资料、发布供求信息。');
