@@ -27,8 +27,6 @@ public class AdminTests
             Assert.StartsWith("<script language='javascript'>location.href='../message.aspx?mess=noroles'", visitor.Get("admin/" + p + ".aspx?bbs_id=1&other=1"));
     }
 
-    static string Count(string type) => Regex.Match(new Browser().Get("type_web_" + type + ".aspx"), "type_web_" + type + ".aspx\">网店\\((\\d+)\\)").Groups[1].Value;
-
     [Fact]
     public void AdminDeletesPendingAndApprovedShopsLoweringTheCount()
     {
@@ -37,13 +35,13 @@ public class AdminTests
         var admin = Browser.Admin();
         admin.Tick("admin/admin_yanweb.aspx", "DropApproved", "Submit1");
         Assert.Contains("DropApproved", new Browser().Get("type_web_3.aspx"));
-        string before = Count("3");
+        int before = Browser.Count("type_web", "3");
         admin.Tick("admin/admin_yanweb.aspx", "DropPending", "Submit2");
         Assert.DoesNotContain("DropPending", admin.Get("admin/admin_yanweb.aspx"));
-        Assert.Equal(int.Parse(before) - 1, int.Parse(Count("3")));
+        Assert.Equal(before - 1, Browser.Count("type_web", "3"));
         admin.Tick("admin/admin_adminweb.aspx", "DropApproved", "Submit1");
         Assert.DoesNotContain("DropApproved", new Browser().Get("type_web_3.aspx"));
-        Assert.Equal(int.Parse(before) - 2, int.Parse(Count("3")));
+        Assert.Equal(before - 2, Browser.Count("type_web", "3"));
     }
 
     [Fact]
@@ -60,10 +58,10 @@ public class AdminTests
         admin.Tick("admin/admin_yaninfo.aspx", "KeepMe", "Submit1");
         Assert.Contains("KeepMe", new Browser().Get("type_info_4.aspx"));
         Assert.Contains("KeepMe", admin.Get("admin/admin_admininfo.aspx"));
-        string before = Regex.Match(new Browser().Get("type_web_4.aspx"), "type_info_4.aspx\">信息\\((\\d+)\\)").Groups[1].Value;
+        int before = Browser.Count("type_info", "4");
         Assert.Contains("location.href='admin_admininfo.aspx'", admin.Tick("admin/admin_yaninfo.aspx", "DropMe", "Submit2"));
         Assert.DoesNotContain("DropMe", member.Get("user_myinfo.aspx"));
-        Assert.Equal((int.Parse(before) - 1).ToString(), Regex.Match(new Browser().Get("type_web_4.aspx"), "type_info_4.aspx\">信息\\((\\d+)\\)").Groups[1].Value);
+        Assert.Equal(before - 1, Browser.Count("type_info", "4"));
     }
 
     [Fact]

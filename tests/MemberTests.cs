@@ -6,20 +6,18 @@ public class MemberTests
 {
     public MemberTests(Site site) { }
 
-    static string Count(string page, string type) => Regex.Match(page, "type_web_" + type + ".aspx\">网店\\((\\d+)\\)").Groups[1].Value;
-
     [Fact]
     public void RegisteringSavesAPendingShopRaisesTheCountAndRefusesATakenName()
     {
         var b = new Browser();
-        string before = Count(b.Get("type_web_3.aspx"), "3");
+        int before = Browser.Count("type_web", "3");
         string user = Browser.Register("3", "NewShop");
-        Assert.Equal((int.Parse(before) + 1).ToString(), Count(b.Get("type_web_3.aspx"), "3"));
+        Assert.Equal(before + 1, Browser.Count("type_web", "3"));
         Assert.DoesNotContain("NewShop", b.Get("type_web_3.aspx"));
         Assert.Contains("NewShop", Browser.Admin().Get("admin/admin_yanweb.aspx"));
         string again = b.Submit("addweb.aspx", new() { ["user"] = user, ["pass"] = "pw", ["type"] = "3" });
         Assert.Contains("此用户名已经被注册", again);
-        Assert.Equal(before, (int.Parse(Count(b.Get("type_web_3.aspx"), "3")) - 1).ToString());
+        Assert.Equal(before + 1, Browser.Count("type_web", "3"));
     }
 
     [Fact]
@@ -53,9 +51,9 @@ public class MemberTests
         Assert.Contains("<div class=\"info\"><p>Our <b>shop</b></p></div>", shop);
         Assert.Equal("<p>Our <b>shop</b></p>", Browser.Fields(b.Get("user_editweb.aspx"))["info"]);
 
-        string infosBefore = Regex.Match(b.Get("type_web_4.aspx"), "type_info_4.aspx\">信息\\((\\d+)\\)").Groups[1].Value;
+        int infosBefore = Browser.Count("type_info", "4");
         b.Submit("user_addinfo.aspx", new() { ["title"] = "Apples", ["type"] = "4", ["gq"] = "供应", ["info"] = "red" });
-        Assert.Equal((int.Parse(infosBefore) + 1).ToString(), Regex.Match(b.Get("type_web_4.aspx"), "type_info_4.aspx\">信息\\((\\d+)\\)").Groups[1].Value);
+        Assert.Equal(infosBefore + 1, Browser.Count("type_info", "4"));
         string mine = b.Get("user_myinfo.aspx");
         Assert.Contains("验证中", mine);
         string edit = Regex.Match(mine, "user_editinfo.aspx\\?info=\\d+&amp;web=" + webId).Value.Replace("&amp;", "&");

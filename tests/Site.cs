@@ -132,5 +132,9 @@ public class Browser
         return Submit(url, values, button, page);
     }
 
+    // The count that the category menu shows beside a category: list is "type_web" (shops) or "type_info" (info).
+    public static int Count(string list, string type) =>
+        int.Parse(Regex.Match(new Browser().Get("type_web_" + type + ".aspx"), list + "_" + type + ".aspx\">" + (list == "type_web" ? "网店" : "信息") + "\\((\\d+)\\)").Groups[1].Value);
+
     public string Cookie(string name) => Cookies.GetCookies(new Uri(Site.Url))[name]?.Value;
 }
