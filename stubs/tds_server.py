@@ -31,7 +31,7 @@ TOP = re.compile(r"\bselect\s+top\s+(\d+)\s+", re.I)
 
 
 def rewrite(sql):
-    sql = re.sub(r"\bint\s+identity\s*\(\s*1\s*,\s*1\s*\)", "integer", sql, flags=re.I)
+    sql = re.sub(r"\bint\s+identity\s*\(\s*1\s*,\s*1\s*\)\s+primary\s+key", "integer primary key autoincrement", sql, flags=re.I)
     while True:
         m = None
         for m in TOP.finditer(sql):

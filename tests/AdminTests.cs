@@ -31,7 +31,8 @@ public class AdminTests
     public void AdminDeletesPendingAndApprovedShopsLoweringTheCount()
     {
         Browser.Register("3", "DropPending");
-        Browser.Register("3", "DropApproved");
+        var dropped = new Browser();
+        dropped.Login(Browser.Register("3", "DropApproved"), "pw");
         var admin = Browser.Admin();
         admin.Tick("admin/admin_yanweb.aspx", "DropApproved", "Submit1");
         Assert.Contains("DropApproved", new Browser().Get("type_web_3.aspx"));
@@ -42,6 +43,9 @@ public class AdminTests
         admin.Tick("admin/admin_adminweb.aspx", "DropApproved", "Submit1");
         Assert.DoesNotContain("DropApproved", new Browser().Get("type_web_3.aspx"));
         Assert.Equal(before - 2, Browser.Count("type_web", "3"));
+        var next = new Browser();
+        next.Login(Browser.Register("3"), "pw");
+        Assert.True(int.Parse(next.Cookie("web_id")) > int.Parse(dropped.Cookie("web_id")));
     }
 
     [Fact]
