@@ -8,7 +8,7 @@ PORT=${2:-8080}
 DBPORT=${3:-14330}
 FCGI=$((PORT + 1000))
 RUN=$(mktemp -d) && chmod 755 "$RUN"
-[ -f "$ROOT/src/bin/Quaravio.dll" ] || dotnet build "$ROOT/src/Quaravio.csproj" || exit 1
+dotnet build "$ROOT/src/Quaravio.csproj" || exit 1
 [ -f "$SITE/bin/Quaravio.dll" ] || cp -r "$ROOT/src/bin" "$SITE/"
 trap 'kill $PIDS 2>/dev/null; rm -rf "$RUN"' EXIT
 trap 'exit 0' INT TERM

@@ -232,6 +232,37 @@ public class Jscript
     }
 }
 
+//登录Cookie的签名，密钥在每次启动时随机生成
+public class Sign
+{
+    static readonly byte[] key = new System.Security.Cryptography.HMACSHA256().Key;
+    public static string Make(string name, string value)
+    {
+        using (System.Security.Cryptography.HMACSHA256 hmac = new System.Security.Cryptography.HMACSHA256(key))
+        {
+            return BitConverter.ToString(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(name + "=" + value))).Replace("-", "");
+        }
+    }
+    //写入登录Cookie和它的签名Cookie
+    public static void Add(HttpCookie cookie)
+    {
+        HttpContext.Current.Response.Cookies.Add(cookie);
+        HttpContext.Current.Response.Cookies.Add(new HttpCookie(cookie.Name + "_sign", Make(cookie.Name, cookie.Value)));
+    }
+    //去掉签名不对的登录Cookie
+    public static void Check(HttpRequest request)
+    {
+        foreach (string name in new string[] { "web_id", "web_user", "admin_name" })
+        {
+            HttpCookie sign = request.Cookies[name + "_sign"];
+            if (request.Cookies[name] != null && (sign == null || sign.Value != Make(name, request.Cookies[name].Value)))
+            {
+                request.Cookies.Remove(name);
+            }
+        }
+    }
+}
+
 public class Skin
 {
     public Skin()

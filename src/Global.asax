@@ -1,8 +1,9 @@
 <%@ Application Language="C#" %>
 <script runat="server">
-    // 分页链接 type_web_N.aspx、type_info_N.aspx、users_N.aspx 映射到带参数的页面
+    // 签名不对的登录Cookie在请求开始时去掉；分页链接 type_web_N.aspx、type_info_N.aspx、users_N.aspx 映射到带参数的页面
     void Application_BeginRequest(object sender, EventArgs e)
     {
+        Sign.Check(Request);
         System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(Request.Path, @"(type_web|type_info|users)_(\d+)\.aspx$");
         if (m.Success)
         {

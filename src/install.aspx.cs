@@ -48,7 +48,7 @@ public partial class install : System.Web.UI.Page
             doc.Save(url);//保存更改 
             string iname = Clean.Encode(this.name.Value);
             string ipass = FormsAuthentication.HashPasswordForStoringInConfigFile("" + Clean.Encode(this.pass.Value).ToString() + "", "md5");
-            string sql = this.cndiansql.Value.ToString();
+            string sql = File.ReadAllText(Server.MapPath("quaravio.sql"), System.Text.Encoding.Default);
             string sql2 = "update admin set admin_name='" + iname.Replace("'", "''") + "',admin_pass='" + ipass + "' where admin_id=100";
             conn1.Cmd(sql);
             conn1.Cmd(sql2);

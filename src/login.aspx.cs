@@ -56,12 +56,12 @@ public class login : System.Web.UI.Page
             conn1.conn.Close();
             HttpCookie webid = new HttpCookie("web_id");
             webid.Value = web_id.ToString();
-            Response.Cookies.Add(webid);
+            Sign.Add(webid);
 
             HttpCookie webuser = new HttpCookie("web_user");
             webuser.Value = Server.UrlEncode ( web_user.ToString());
-            Response.Cookies.Add(webuser);
-            if (Request.QueryString["go"] == null)
+            Sign.Add(webuser);
+            if (Request.QueryString["go"] == null || !System.Text.RegularExpressions.Regex.IsMatch(Request.QueryString["go"], @"^\w+$"))
             {
                 Jscript.Url("user_editweb.aspx");
             }
@@ -73,6 +73,8 @@ public class login : System.Web.UI.Page
         }
         else
         {
+            conn1.dr.Close();
+            conn1.conn.Close();
             Jscript.Alert("用户名和密码不对，请重新输入！");
             Jscript.Url("login.aspx");
         }

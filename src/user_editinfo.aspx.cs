@@ -42,7 +42,8 @@ public partial class user_editinfo : System.Web.UI.Page
 
                     conn1.Selecttype(type, "select type_id,type_name from type");
 
-                    conn1.Xiandatadr("select info_title,info_type,info_gq,info_info from info where info_id='" + info_id + "'");
+                    int web_id = Convert.ToInt32(Clean.Encode(Request.Cookies["web_id"].Value.ToString()));
+                    conn1.Xiandatadr("select info_title,info_type,info_gq,info_info from info where info_id='" + info_id + "' and info_userid='" + web_id + "'");
                     while (conn1.dr.Read())
                     {
                         title.Value = conn1.dr[0].ToString();
@@ -65,6 +66,7 @@ public partial class user_editinfo : System.Web.UI.Page
         //修改信息
 
         int info_id = Convert.ToInt32(Clean.Encode(Request.QueryString["info"].ToString()));
+        int web_id = Convert.ToInt32(Clean.Encode(Request.Cookies["web_id"].Value.ToString()));
 
         string info_title= Clean.Encode(title.Value.ToString());
         string info_type=Clean.Encode(type.Value.ToString());
@@ -72,7 +74,7 @@ public partial class user_editinfo : System.Web.UI.Page
         string info_info=Clean.Encode(info.Value.ToString());
 
         int info_or = Convert.ToInt32(ConfigurationManager.ConnectionStrings["yaninfo"].ConnectionString.ToString());      
-        conn1.Cmd("update info set info_title='" + info_title + "',info_type='" + info_type+ "',info_gq='"+info_gq+ "',info_info='"+info_info+ "',info_or='"+info_or+ "' where info_id='"+info_id+"'");       
+        conn1.Cmd("update info set info_title='" + info_title + "',info_type='" + info_type+ "',info_gq='"+info_gq+ "',info_info='"+info_info+ "',info_or='"+info_or+ "' where info_id='"+info_id+"' and info_userid='"+web_id+"'");       
        
         Jscript.Url("user_myinfo.aspx");        
     }

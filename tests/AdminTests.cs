@@ -22,7 +22,7 @@ public class AdminTests
         Assert.Contains("admin_left.aspx", b.Get("admin/admin_from.aspx"));
         Assert.Contains("管理员：boss", b.Get("admin/admin_left.aspx"));
         Assert.Contains("网店联盟信息发布系统 后台管理 版本", b.Get("admin/admin_right.aspx"));
-        var visitor = new Browser();
+        var visitor = Browser.WithCookies("admin_name", "boss");
         foreach (string p in new[] { "admin_from", "admin_left", "admin_right", "admin_yanweb", "admin_adminweb", "admin_yaninfo", "admin_admininfo", "admin_adminbbs", "admin_adminother", "admin_backup", "admin_hbbs", "admin_editother" })
             Assert.StartsWith("<script language='javascript'>location.href='../message.aspx?mess=noroles'", visitor.Get("admin/" + p + ".aspx?bbs_id=1&other=1"));
     }
@@ -86,6 +86,7 @@ public class AdminTests
         Assert.Contains("admin_editother.aspx?other=2", admin.Get("admin/admin_adminother.aspx"));
         Assert.Equal("联系我们", Browser.Fields(admin.Get("admin/admin_editother.aspx?other=2"))["title"]);
         Assert.Contains("location.href='admin_adminother.aspx'", admin.Submit("admin/admin_editother.aspx?other=2", new() { ["title"] = "Contact", ["info"] = "<b>Mail us</b>" }, "edit"));
+        new Browser().Submit("admin/admin_editother.aspx?other=2", new() { ["title"] = "Visitor", ["info"] = "v" }, "edit");
         string page = new Browser().Get("other.aspx?other=2");
         Assert.Contains("<h2>Contact</h2>", page);
         Assert.Contains("<b>Mail us</b>", page);
@@ -94,6 +95,7 @@ public class AdminTests
     [Fact]
     public void AdminBacksUpTheDatabase()
     {
+        new Browser().Submit("admin/admin_backup.aspx", new() { ["sql_name"] = "quaravio" }, "save");
         var admin = Browser.Admin();
         Assert.Contains("备份失败", admin.Submit("admin/admin_backup.aspx", new() { ["sql_name"] = "other" }, "save"));
         Assert.Empty(Directory.GetFiles(Path.Combine(site.Dir, "App_Data"), "*.bak"));

@@ -32,9 +32,11 @@ public class MemberTests
         Assert.Contains("location.href='user_editweb.aspx'", b.Login(user, "pw"));
         Assert.Equal(user, b.Cookie("web_user"));
         Assert.Contains("location.href='user_myinfo.aspx'", b.Login(user, "pw", "login.aspx?go=user_myinfo"));
-        var visitor = new Browser();
+        var visitor = Browser.WithCookies("web_id", b.Cookie("web_id"), "web_user", user);
         foreach (string p in new[] { "user_editweb", "user_addinfo", "user_myinfo", "user_editpass" })
             Assert.Contains("location.href='login.aspx?go=" + p + "'", visitor.Get(p + ".aspx"));
+        visitor.Submit("user_editpass.aspx", new() { ["pass"] = "set" });
+        Assert.Contains("用户名和密码不对", new Browser().Login(user, "set"));
     }
 
     [Fact]
@@ -59,6 +61,12 @@ public class MemberTests
         string edit = Regex.Match(mine, "user_editinfo.aspx\\?info=\\d+&amp;web=" + webId).Value.Replace("&amp;", "&");
         Assert.Equal("Apples", Browser.Fields(b.Get(edit))["title"]);
         b.Submit(edit, new() { ["title"] = "Pears", ["gq"] = "求购" });
+        Assert.Contains(">Pears<", b.Get("user_myinfo.aspx"));
+        var other = new Browser();
+        other.Login(Browser.Register("4"), "pw");
+        string otherEdit = edit.Replace("web=" + webId, "web=" + other.Cookie("web_id"));
+        Assert.Empty(Browser.Fields(other.Get(otherEdit))["title"]);
+        other.Submit(otherEdit, new() { ["title"] = "Taken", ["gq"] = "求购" });
         Assert.Contains(">Pears<", b.Get("user_myinfo.aspx"));
         Assert.Contains("mess=noroles", b.Get(edit.Replace("web=" + webId, "web=" + (int.Parse(webId) + 1))));
 

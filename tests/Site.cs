@@ -44,7 +44,7 @@ public class Site : IDisposable
     {
         Directory.CreateDirectory(to);
         foreach (string f in Directory.GetFiles(from).Where(f => !f.EndsWith(".db"))) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
-        foreach (string d in Directory.GetDirectories(from).Where(d => Path.GetFileName(d) != "obj")) Copy(d, Path.Combine(to, Path.GetFileName(d)));
+        foreach (string d in Directory.GetDirectories(from).Where(d => Path.GetFileName(d) != "obj" && Path.GetFileName(d) != "bin")) Copy(d, Path.Combine(to, Path.GetFileName(d)));
     }
 
     public void Dispose()
@@ -137,4 +137,12 @@ public class Browser
         int.Parse(Regex.Match(new Browser().Get("type_web_" + type + ".aspx"), list + "_" + type + ".aspx\">" + (list == "type_web" ? "网店" : "信息") + "\\((\\d+)\\)").Groups[1].Value);
 
     public string Cookie(string name) => Cookies.GetCookies(new Uri(Site.Url))[name]?.Value;
+
+    // A visitor whose cookies are set by hand, not by a login.
+    public static Browser WithCookies(params string[] nameValues)
+    {
+        var b = new Browser();
+        for (int i = 0; i < nameValues.Length; i += 2) b.Cookies.Add(new Uri(Site.Url), new Cookie(nameValues[i], nameValues[i + 1]));
+        return b;
+    }
 }

@@ -17,6 +17,7 @@ public partial class admin_admin_backup : System.Web.UI.Page
         if (Request.Cookies["admin_name"] == null)
         {
             Jscript.Url("../message.aspx?mess=noroles");
+            Response.End();
         }
     }
     protected void save_ServerClick(object sender, EventArgs e)

@@ -15,6 +15,7 @@ public partial class admin_editother : System.Web.UI.Page
         if (Request.Cookies["admin_name"] == null)
         {
             Jscript.Url("../message.aspx?mess=noroles");
+            Response.End();
         }
         else if (this.Page.IsPostBack == false)
         {

@@ -16,6 +16,7 @@ public partial class admin_hbbs : System.Web.UI.Page
         if (Request.Cookies["admin_name"] == null)
         {
             Jscript.Url("../message.aspx?mess=noroles");
+            Response.End();
         }
         else if (this.Page.IsPostBack == false)
         {

@@ -44,7 +44,7 @@ public partial class admin_login : System.Web.UI.Page
 
                 HttpCookie Admin = new HttpCookie("admin_name");
                 Admin.Value = name2;
-                Response.Cookies.Add(Admin);
+                Sign.Add(Admin);
                 Jscript.Url("admin_from.aspx");
             }
             else
