@@ -254,8 +254,9 @@ public class Sign
     {
         foreach (string name in new string[] { "web_id", "web_user", "admin_name" })
         {
+            HttpCookie cookie = request.Cookies[name];
             HttpCookie sign = request.Cookies[name + "_sign"];
-            if (request.Cookies[name] != null && (sign == null || sign.Value != Make(name, request.Cookies[name].Value)))
+            if (cookie != null && (sign == null || sign.Value != Make(name, cookie.Value)))
             {
                 request.Cookies.Remove(name);
             }

@@ -95,9 +95,7 @@ public class PublicTests
     [Fact]
     public void AMissingSkinFallsBackToTheConfiguredOne()
     {
-        var b = new Browser();
-        b.Cookies.Add(new System.Uri(Site.Url), new System.Net.Cookie("skin", "nosuchskin"));
-        string page = b.Get("other.aspx?other=1");
+        string page = Browser.WithCookies("skin", "nosuchskin").Get("other.aspx?other=1");
         Assert.Contains("<h1>网店联盟信息发布系统</h1>", page);
         Assert.Contains("<h2>关于我们</h2>", page);
     }

@@ -138,7 +138,7 @@ public class Browser
 
     public string Cookie(string name) => Cookies.GetCookies(new Uri(Site.Url))[name]?.Value;
 
-    // A visitor whose cookies are set by hand, not by a login.
+    // A visitor whose cookies are set by hand.
     public static Browser WithCookies(params string[] nameValues)
     {
         var b = new Browser();
