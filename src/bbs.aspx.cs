@@ -38,26 +38,26 @@ public partial class bbs : System.Web.UI.Page
                 }
 
             }
-            string fe = ("select count(bbs_id) from bbs");
+            string countSql = "select count(bbs_id) from bbs";
 
-            int recoun = conn1.Count(fe);
-            int pages = 10;
-            int pagess = recoun % pages == 0 ? recoun / pages : recoun / pages + 1;
-            _tongji = "[共<span style='color:red'>" + pagess + "</span>页，共<span style='color:red'>" + recoun + "</span>条数据，每页<span style='color:red'>" + pages + "</span>条]";
-            if (recoun % pages == 0) { pagess = recoun / pages; } else { pagess = recoun / pages + 1; }
+            int recordcount = conn1.Count(countSql);
+            int pagesize = 10;
+            int totalPage = recordcount % pagesize == 0 ? recordcount / pagesize : recordcount / pagesize + 1;
+            _tongji = "[共<span style='color:red'>" + totalPage + "</span>页，共<span style='color:red'>" + recordcount + "</span>条数据，每页<span style='color:red'>" + pagesize + "</span>条]";
+            if (recordcount % pagesize == 0) { totalPage = recordcount / pagesize; } else { totalPage = recordcount / pagesize + 1; }
             _fenye = "<script language='javascript'>pager('bbs.aspx?',"
-             + CurPage.ToString() + "," + pagess.ToString() + ");</script>";
-            if (recoun != 0)
+             + CurPage.ToString() + "," + totalPage.ToString() + ");</script>";
+            if (recordcount != 0)
             {
                 string cmdtext;
 
                 if (CurPage == 1)
                 {
-                    cmdtext = "select top  " + pages.ToString() + " bbs_id,bbs_user,bbs_info,bbs_time,bbs_hinfo,bbs_htime from bbs order by bbs_id desc";
+                    cmdtext = "select top  " + pagesize.ToString() + " bbs_id,bbs_user,bbs_info,bbs_time,bbs_hinfo,bbs_htime from bbs order by bbs_id desc";
                 }
                 else
                 {
-                    cmdtext = "select top " + pages.ToString() + " bbs_id,bbs_user,bbs_info,bbs_time,bbs_hinfo,bbs_htime from bbs where  bbs_id not in (select top " + (CurPage - 1) * pages + " bbs_id from bbs  order by bbs_id desc) order by bbs_id desc";
+                    cmdtext = "select top " + pagesize.ToString() + " bbs_id,bbs_user,bbs_info,bbs_time,bbs_hinfo,bbs_htime from bbs where  bbs_id not in (select top " + (CurPage - 1) * pagesize + " bbs_id from bbs  order by bbs_id desc) order by bbs_id desc";
                 }
                 Repeater1.DataSource = conn1.Xiandatadr(cmdtext);
                 Repeater1.DataBind();

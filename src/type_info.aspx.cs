@@ -53,28 +53,28 @@ public partial class type_info : System.Web.UI.Page
 
                 }
 
-                string fe = ("select count(info_id) from info where info_or=0 and info_type='" + type + "' ");
+                string countSql = "select count(info_id) from info where info_or=0 and info_type='" + type + "' ";
 
-                int recoun = conn1.Count(fe);
-                int pages = 30;
-                int pagess = recoun % pages == 0 ? recoun / pages : recoun / pages + 1;
-                _tongji = "[共<span style='color:red'>" + pagess + "</span>页，共<span style='color:red'>" + recoun + "</span>条数据，每页<span style='color:red'>" + pages + "</span>条]";
-                if (recoun % pages == 0) { pagess = recoun / pages; } else { pagess = recoun / pages + 1; }
+                int recordcount = conn1.Count(countSql);
+                int pagesize = 30;
+                int totalPage = recordcount % pagesize == 0 ? recordcount / pagesize : recordcount / pagesize + 1;
+                _tongji = "[共<span style='color:red'>" + totalPage + "</span>页，共<span style='color:red'>" + recordcount + "</span>条数据，每页<span style='color:red'>" + pagesize + "</span>条]";
+                if (recordcount % pagesize == 0) { totalPage = recordcount / pagesize; } else { totalPage = recordcount / pagesize + 1; }
                 _fenye = "<script language='javascript'>pager('type_info_" + type + ".aspx?',"
-                 + CurPage.ToString() + "," + pagess.ToString() + ");</script>";
-                if (recoun != 0)
+                 + CurPage.ToString() + "," + totalPage.ToString() + ");</script>";
+                if (recordcount != 0)
                 {
                     string cmdtext;
 
                     if (CurPage == 1)
                     {
-                        cmdtext = "select top  " + pages.ToString() +
+                        cmdtext = "select top  " + pagesize.ToString() +
                             "  info.info_id,info.info_title,type.type_name,info.info_type,info.info_gq,info.info_user,info.info_userid,info.info_time from type,info where type.type_id=info.info_type and info.info_or=0 and info_type='" + type + "' order by info.info_id desc";
                     }
                     else
                     {
-                        cmdtext = "select top " + pages.ToString() +
-                            " info.info_id,info.info_title,type.type_name,info.info_type,info.info_gq,info.info_user,info.info_userid,info.info_time from type,info where type.type_id=info.info_type and info.info_or=0 and info_type='" + type + "' and info.info_id not in (select top " + (CurPage - 1) * pages + " info.info_id from type,info where type.type_id=info.info_type and info.info_or=0 and info_type='" + type + "' order by info.info_id desc) order by info.info_id desc";
+                        cmdtext = "select top " + pagesize.ToString() +
+                            " info.info_id,info.info_title,type.type_name,info.info_type,info.info_gq,info.info_user,info.info_userid,info.info_time from type,info where type.type_id=info.info_type and info.info_or=0 and info_type='" + type + "' and info.info_id not in (select top " + (CurPage - 1) * pagesize + " info.info_id from type,info where type.type_id=info.info_type and info.info_or=0 and info_type='" + type + "' order by info.info_id desc) order by info.info_id desc";
                     }
                     Repeater1.DataSource = conn1.Xiandatadv(cmdtext, "typeinfo");
                     Repeater1.DataBind();
