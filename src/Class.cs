@@ -106,8 +106,8 @@ public class Conn
         da = new SqlDataAdapter();
         da.SelectCommand = comm;
         ds = new DataSet();
-        da.Fill(ds, "strtable");
-        dv = ds.Tables["strtable"].DefaultView;
+        da.Fill(ds, strtable);
+        dv = ds.Tables[strtable].DefaultView;
         return dv;
     }
     //Count统计
@@ -221,14 +221,11 @@ public class Jscript
     //显示信息
     public static void Alert(string message)
     {
-        string message1 = "<Script language='JavaScript'>alert('" + message + "');</Script>";
-
-        HttpContext.Current.Response.Write(message1);
+        HttpContext.Current.Response.Write("<Script language='JavaScript'>alert('" + message + "');</Script>");
     }
     public static void Url(string strurl)
     {
-        string strurl1 = "<script language='javascript'>location.href='" + strurl + "';</script>";
-        HttpContext.Current.Response.Write(strurl1);
+        HttpContext.Current.Response.Write("<script language='javascript'>location.href='" + strurl + "';</script>");
     }
 }
 

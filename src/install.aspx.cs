@@ -12,9 +12,9 @@ public partial class install : System.Web.UI.Page
     {
         if (!Page.IsPostBack)
         {
-            StreamReader sr11 = new StreamReader(Server.MapPath("quaravio.sql"), System.Text.Encoding.Default);
-            this.cndiansql.Value = sr11.ReadToEnd();
-            sr11.Close();
+            StreamReader sr = new StreamReader(Server.MapPath("quaravio.sql"), System.Text.Encoding.Default);
+            this.cndiansql.Value = sr.ReadToEnd();
+            sr.Close();
         }
     }
     protected void Submit1_ServerClick(object sender, EventArgs e)
