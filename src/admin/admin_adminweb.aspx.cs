@@ -81,7 +81,6 @@ public partial class admin_adminweb : System.Web.UI.Page
     {
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
-            HtmlInputCheckBox ck = (HtmlInputCheckBox)e.Item.FindControl("xuan");
             Submit1.Attributes.Add("onclick", "return confirm('你确定要删除选中的网店吗？');");
         }
 

@@ -82,7 +82,6 @@ public partial class admin_admin_yaninfo : System.Web.UI.Page
     {
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
         {
-            HtmlInputCheckBox ck = (HtmlInputCheckBox)e.Item.FindControl("xuan");
             Submit2.Attributes.Add("onclick", "return confirm('你确定要删除选中的信息吗？');");
         }
     }
