@@ -51,7 +51,6 @@ public class login : System.Web.UI.Page
         if (conn1.dr.Read())
         {
             int web_id = Convert.ToInt32(conn1.dr[0].ToString());
-            string user = conn1.dr[1].ToString();
             conn1.dr.Close();
             conn1.conn.Close();
             HttpCookie webid = new HttpCookie("web_id");
